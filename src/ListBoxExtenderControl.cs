@@ -40,7 +40,7 @@ namespace QualeNex.ExtendedListBox
         [DefaultValue(DEFAULT_CATALOGVALUESLABEL)]
         public string CatalogValuesLabel { get; set; }
 
-        [SWUEA(typeof(SWUD), typeof(SUITE))]
+        [DefaultValue(DEFAULT_CONTAINERCSSCLASS)]
         public string ContainerCssClass { get; set; }
 
         [SWUEA(typeof(SWUD), typeof(SUITE))]
