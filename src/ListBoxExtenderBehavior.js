@@ -80,4 +80,4 @@ QualeNex.ExtendedListBox.ListBoxExtenderBehavior.prototype = {
 
 QualeNex.ExtendedListBox.ListBoxExtenderBehavior.registerClass('QualeNex.ExtendedListBox.ListBoxExtenderBehavior', Sys.UI.Behavior);
 
-if (typeof(Sys) !== 'undefined') Sys.Application.notifyScriptLoaded();
+Sys.Application.notifyScriptLoaded();
