@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Web.UI;
 using SEI = System.EventArgs;
 using SGI = System.Globalization.CultureInfo;
-using SRIP = System.IFormatProvider;
 using SSM = System.String;
 using SUITE = System.Drawing.Design.UITypeEditor;
 using SWUD = System.Web.UI.Design.UrlEditor;
