@@ -5,9 +5,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Web.UI;
-using SEI = System.EventArgs;
-using SGI = System.Globalization.CultureInfo;
-using SSM = System.String;
 using SUITE = System.Drawing.Design.UITypeEditor;
 using SWUD = System.Web.UI.Design.UrlEditor;
 using SWUEA = System.ComponentModel.EditorAttribute;
@@ -21,9 +18,9 @@ namespace QualeNex.ExtendedListBox
     [SWUTCT(typeof(System.Web.UI.WebControls.ListBox))]
     public class ListBoxExtenderControl : ExtenderControl
     {
-        private const SSM DEFAULT_CATALOGVALUESLABEL = "Available values";
-        private const SSM DEFAULT_CONTAINERCSSCLASS = "extendedListBoxContainer";
-        private const SSM DEFAULT_SELECTEDVALUESLABEL = "Selected values";
+        private const string DEFAULT_CATALOGVALUESLABEL = "Available values";
+        private const string DEFAULT_CONTAINERCSSCLASS = "extendedListBoxContainer";
+        private const string DEFAULT_SELECTEDVALUESLABEL = "Selected values";
 
         /// <summary>
         /// Defaults are set here as well as in DefaultValue attributes, because those attributes
@@ -75,19 +72,19 @@ namespace QualeNex.ExtendedListBox
             // URL is resolved against this control so "~/" paths reach the browser as usable
             // paths.
             behaviorDescriptor.AddProperty("moveToSelectedImageUrl",
-                !SSM.IsNullOrEmpty(MoveToSelectedImageUrl) ?
+                !string.IsNullOrEmpty(MoveToSelectedImageUrl) ?
                 ResolveClientUrl(MoveToSelectedImageUrl) :
                 Page.ClientScript.GetWebResourceUrl(typeof(ListBoxExtenderControl), "QualeNex.ExtendedListBox.Resources.RightArrowHS.png"));
             behaviorDescriptor.AddProperty("moveToUnselectedImageUrl",
-                !SSM.IsNullOrEmpty(MoveToUnselectedImageUrl) ?
+                !string.IsNullOrEmpty(MoveToUnselectedImageUrl) ?
                 ResolveClientUrl(MoveToUnselectedImageUrl) :
                 Page.ClientScript.GetWebResourceUrl(typeof(ListBoxExtenderControl), "QualeNex.ExtendedListBox.Resources.LeftArrowHS.png"));
             behaviorDescriptor.AddProperty("moveAllToSelectedImageUrl",
-                !SSM.IsNullOrEmpty(MoveAllToSelectedImageUrl) ?
+                !string.IsNullOrEmpty(MoveAllToSelectedImageUrl) ?
                 ResolveClientUrl(MoveAllToSelectedImageUrl) :
                 Page.ClientScript.GetWebResourceUrl(typeof(ListBoxExtenderControl), "QualeNex.ExtendedListBox.Resources.DoubleRightArrowHS.png"));
             behaviorDescriptor.AddProperty("moveAllToUnselectedImageUrl",
-                !SSM.IsNullOrEmpty(MoveAllToUnselectedImageUrl) ?
+                !string.IsNullOrEmpty(MoveAllToUnselectedImageUrl) ?
                 ResolveClientUrl(MoveAllToUnselectedImageUrl) :
                 Page.ClientScript.GetWebResourceUrl(typeof(ListBoxExtenderControl), "QualeNex.ExtendedListBox.Resources.DoubleLeftArrowHS.png"));
             // These property names must match the client behavior's property names, or the values
@@ -105,7 +102,7 @@ namespace QualeNex.ExtendedListBox
             yield return new ScriptReference("QualeNex.ExtendedListBox.ListBoxExtenderBehavior.js", GetType().Assembly.FullName);
         }
 
-        protected override void OnLoad(SEI e)
+        protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
 
@@ -125,7 +122,7 @@ namespace QualeNex.ExtendedListBox
                 // Inserting at index 0 puts the default stylesheet ahead of the page's own head
                 // content, so later page styles can override it.
                 header.Controls.AddAt(0,
-                    new LiteralControl(SSM.Format(SGI.InvariantCulture, "<link rel='stylesheet' type='text/css' href='{0}' />",
+                    new LiteralControl(string.Format(CultureInfo.InvariantCulture, "<link rel='stylesheet' type='text/css' href='{0}' />",
                         this.Page.ClientScript.GetWebResourceUrl(typeof(ListBoxExtenderControl), "QualeNex.ExtendedListBox.Resources.ExtendedListBoxDefaultStyle.css"))));
             }
         }
