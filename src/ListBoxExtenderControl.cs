@@ -3,19 +3,17 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
+using System.Drawing.Design;
 using System.Globalization;
 using System.Web.UI;
-using SUITE = System.Drawing.Design.UITypeEditor;
-using SWUD = System.Web.UI.Design.UrlEditor;
-using SWUEA = System.ComponentModel.EditorAttribute;
-using SWUTCT = System.Web.UI.TargetControlTypeAttribute;
+using System.Web.UI.Design;
 
 namespace QualeNex.ExtendedListBox
 {
     /// <summary>
     /// Only a ListBox can be the target control, since the picker works with a multi-select list.
     /// </summary>
-    [SWUTCT(typeof(System.Web.UI.WebControls.ListBox))]
+    [TargetControlType(typeof(System.Web.UI.WebControls.ListBox))]
     public class ListBoxExtenderControl : ExtenderControl
     {
         private const string DEFAULT_CATALOGVALUESLABEL = "Available values";
@@ -39,22 +37,22 @@ namespace QualeNex.ExtendedListBox
         [DefaultValue(DEFAULT_CONTAINERCSSCLASS)]
         public string ContainerCssClass { get; set; }
 
-        [SWUEA(typeof(SWUD), typeof(SUITE))]
+        [Editor(typeof(UrlEditor), typeof(UITypeEditor))]
         [SuppressMessage("Microsoft.Design", "CA1056",
             Justification = "We can't use UrlEditor with an Uri object.")]
         public string MoveAllToSelectedImageUrl { get; set; }
 
-        [SWUEA(typeof(SWUD), typeof(SUITE))]
+        [Editor(typeof(UrlEditor), typeof(UITypeEditor))]
         [SuppressMessage("Microsoft.Design", "CA1056",
             Justification = "We can't use UrlEditor with an Uri object.")]
         public string MoveAllToUnselectedImageUrl { get; set; }
 
-        [SWUEA(typeof(SWUD), typeof(SUITE))]
+        [Editor(typeof(UrlEditor), typeof(UITypeEditor))]
         [SuppressMessage("Microsoft.Design", "CA1056",
             Justification = "We can't use UrlEditor with an Uri object.")]
         public string MoveToSelectedImageUrl { get; set; }
 
-        [SWUEA(typeof(SWUD), typeof(SUITE))]
+        [Editor(typeof(UrlEditor), typeof(UITypeEditor))]
         [SuppressMessage("Microsoft.Design", "CA1056",
             Justification = "We can't use UrlEditor with an Uri object.")]
         public string MoveToUnselectedImageUrl { get; set; }
